@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ScoreInit : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		GameObject.Find("ScoreNumber").GetComponent<GUIText>().text = StartMenu.playerScore.ToString();
+	}
+}
