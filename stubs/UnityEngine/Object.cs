@@ -30,7 +30,6 @@ namespace UnityEngine
 			if (source == null)
 				throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject copy = new GameObject(source.name + "(Clone)") { tag = source.tag, layer = source.layer };
-			var map = new Dictionary<Object, Object> { { source, copy }, { source.transform, copy.transform } };
 			foreach (Component c in source.components)
 			{
 				if (c is Transform) continue;
@@ -38,14 +37,7 @@ namespace UnityEngine
 				clone.gameObject = copy;
 				if (clone is MonoBehaviour mb) mb.started = false;
 				copy.components.Add(clone);
-				map[c] = clone;
 			}
-			// References to the original's own parts point at the copy's.
-			foreach (Component clone in copy.components)
-				for (Type t = clone.GetType(); t != typeof(Object); t = t.BaseType)
-					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if (f.GetValue(clone) is Object o && map.TryGetValue(o, out Object mapped))
-							f.SetValue(clone, mapped);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			return copy;
