@@ -96,7 +96,7 @@ public class MoverTests : SceneTest
 		GameObject goat = Make("Goat Body");
 		goat.AddComponent<GoatBodyMover>().rigidbody.useGravity = false;
 		GoatLegMover right = Mover<GoatLegMover>(2, 0);
-		GoatLegMover left = Mover<GoatLegMover>(-2, 0);
+		GoatLegMover left = Mover<GoatLegMover>(-2, 4);
 		GoatAttackPattern pattern = goat.AddComponent<GoatAttackPattern>();
 		pattern.LegMoverR = right;
 		pattern.LegMoverL = left;
@@ -109,6 +109,8 @@ public class MoverTests : SceneTest
 		Assert.Equal(-2, left.transform.position.x, 3);
 		Host.Frame(100);
 		Assert.Equal(2, right.transform.position.x, 3);
+		// A leg placed higher up still comes down by restYPosition from where it was placed.
+		Assert.Equal(4 - 7.778f, left.transform.position.y - Mathf.Sin(Time.realtimeSinceStartup * Mathf.PI / 2), 2);
 		Host.Frame(150);
 		Assert.True(left.transform.position.x < -8);
 		Host.Frame(1000);

@@ -79,7 +79,7 @@ public class GoatLegMover : MonoBehaviour
 		rigidbody.position = new Vector3 (centerPos.x + swipeOffset.x, centerPos.y + introOffset + amplitude*Mathf.Sin(Time.realtimeSinceStartup*Mathf.PI/period) + swipeOffset.y, rigidbody.position.z);
 		
 		// Move the object onto the level.
-		introOffset = Mathf.Max(restYPosition, introOffset - introSpeed * Time.deltaTime);
+		introOffset = Mathf.Max(restYPosition - centerPos.y, introOffset - introSpeed * Time.deltaTime);
 
 
 
