@@ -5,7 +5,7 @@ public class PlayerHoming : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		HomingMover block = GetComponent<HomingMover>();
-		block.objectToHomeOn = GameObject.FindGameObjectsWithTag("Player")[0];
+		HomingMover homer = GetComponent<HomingMover>();
+		homer.objectToHomeOn = GameObject.FindGameObjectsWithTag("Player")[0];
 	}
 }

@@ -5,7 +5,7 @@ public class PlayerTargeting : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GunTargeting block = GetComponent<GunTargeting>();
-		block.target = GameObject.FindGameObjectsWithTag("Player")[0];
+		GunTargeting targeting = GetComponent<GunTargeting>();
+		targeting.target = GameObject.FindGameObjectsWithTag("Player")[0];
 	}
 }
