@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 12 and 13: bullets and enemies hurt what they meet, through Damage, EnemyHealth and PlayerHealth.
+/// Bullets and enemies hurt what they meet, through Damage, EnemyHealth and PlayerHealth.
 /// </summary>
 public class DamageTests : SceneTest
 {

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 8 and 9: the guns' bullet patterns, and what makes the enemies' guns fire.
+/// The guns' bullet patterns, and what makes the enemies' guns fire.
 /// </summary>
 public class GunTests : SceneTest
 {

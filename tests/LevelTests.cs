@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 14-17: the HUD, timed level loads, the bosses' death sequences, lives, spawning and scrolling.
+/// The HUD, timed level loads, the bosses' death sequences, lives, spawning and scrolling.
 /// </summary>
 public class LevelTests : SceneTest
 {

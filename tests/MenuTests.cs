@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1-5: the start, instructions, credits, end and pause menus, as the start registers their levels.
+/// The start, instructions, credits, end and pause menus, as the start registers their levels.
 /// </summary>
 public class MenuTests : SceneTest
 {

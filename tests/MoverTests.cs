@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 10 and 11: each enemy mover's path, and the goat boss's body and legs.
+/// Each enemy mover's path, and the goat boss's body and legs.
 /// </summary>
 public class MoverTests : SceneTest
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 6 and 7: the player's ship moves and shoots on player 1's and player 2's axes.
+/// The player's ship moves and shoots on player 1's and player 2's axes.
 /// </summary>
 public class PlayerTests : SceneTest
 {

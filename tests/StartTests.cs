@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Job 18: the start, played from its standard input as a person would.
+/// The start, played from its standard input as a person would.
 /// </summary>
 public class StartTests : SceneTest
 {
